@@ -1,0 +1,14 @@
+using Com.Google.Android.Gms.Common.Api;
+
+namespace Com.Google.Android.Gms.Games.Stats {
+    public interface Stats {
+        PendingResult<Stats_LoadPlayerStatsResultObject> loadPlayerStats(GoogleApiClient arg_GoogleApiClient_1, bool arg_bool_2);
+    }
+
+    /// <summary>
+    /// Extends Result, so it can be passed to a ResultCallback.
+    /// </summary>
+    public interface Stats_LoadPlayerStatsResult : Result {
+        PlayerStats getPlayerStats();
+    }
+}
