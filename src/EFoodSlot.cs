@@ -10,5 +10,6 @@ public enum EFoodSlot
 	Two,
 	Three,
 	Four,
-	Five
+	Five,
+	Stop
 }
