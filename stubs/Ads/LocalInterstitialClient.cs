@@ -28,7 +28,7 @@ namespace GoogleMobileAds.Common
 		{
 			loaded = !NoFill;
 			if (loaded) OnAdLoaded?.Invoke(this, EventArgs.Empty);
-			else OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = "No fill" });
+			else OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs());
 		}
 
 		public bool IsLoaded() => loaded;

@@ -31,11 +31,6 @@ namespace UnityEngine
 		/// The upper bound is excluded.
 		/// </summary>
 		public static int Range(int min, int max) => min < max ? random.Next(min, max) : min;
-
-		/// <summary>
-		/// The upper bound is included.
-		/// </summary>
-		public static float Range(float min, float max) => min + (max - min) * (float)random.NextDouble();
 	}
 
 	public static class Time
