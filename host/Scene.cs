@@ -112,8 +112,9 @@ public class Scene
 		PopUp_Exit exit = Add<PopUp_Exit>(popUps, "Exit");
 		Button(Child(exit.gameObject, "Yes"), exit.OnClickYes);
 		Button(Child(exit.gameObject, "No"), exit.Close);
-		Set(uiMgr.PopUpMgr, "PopUps", new PopUp[] { gameOver, shop, purchaseComplete, exit });
-		foreach (PopUp popUp in new PopUp[] { gameOver, shop, purchaseComplete, exit }) popUp.gameObject.SetActive(false);
+		PopUp[] windows = { gameOver, shop, purchaseComplete, exit };
+		Set(uiMgr.PopUpMgr, "PopUps", windows);
+		foreach (PopUp popUp in windows) popUp.gameObject.SetActive(false);
 
 		Viewport = Add<UIViewport>(root, "Viewport Camera");
 		Viewport.gameObject.AddComponent<Camera>();
