@@ -40,6 +40,10 @@ public class Bear : MonoBehaviour
         transform.localPosition = FoodManager.FoodLineOverPos;
         MoveTween.transform.localPosition = Vector3.zero;
         currentSlot = EFoodSlot.Three;
+        // A new round starts with no streak and no check left from the last one.
+        StopAllCoroutines();
+        Combo = false;
+        FoodChangePer = 200;
         // Integer Random.Range excludes the upper bound, so this picks one of the first five
         // foods. The first pick skips the change effect.
         ChangeEatableFood((EFood)UnityEngine.Random.Range(0, 5), true);
@@ -138,6 +142,9 @@ public class Bear : MonoBehaviour
 
         if (FoodManager.TopFoodLine.Eatable(currentSlot, EatableFood))
         {
+            // With no next line the top line is kept, and nothing is scored until one stands below.
+            if (null == FoodManager.TopFoodLine.NextLine) return;
+
             PlayEatingSound();
 
             if (Combo)
@@ -180,7 +187,6 @@ public class Bear : MonoBehaviour
 
             // 먹고 다음 줄 가져오기
             FoodLine NowLine = FoodManager.TopFoodLine;
-            // With no next line the top line is kept and no further check is scheduled.
             if (null != NowLine.NextLine)
             {
                 FoodManager.TopFoodLine = NowLine.NextLine;

@@ -103,15 +103,24 @@ public class GameTests
 	}
 
 	[Fact]
-	public void RoundEndsThenRetryAndHome()
+	public void RoundEndsMidStreakThenRetryAndHome()
 	{
 		Game.Point_ClearLine = 99;
 		StartRound();
-		while (100 > Game.Point_ClearLine) EatNext();
+		// Each move cuts the last eat's check short, so the streak lasts until the top line is the last.
+		while (null != FoodManager.TopFoodLine.NextLine) MoveTo(LaneOf(Wanted));
+		MoveTo(LaneOf(Wanted));
+		FoodLine top = FoodManager.TopFoodLine;
+		ulong last = Game.Point_CurrentScore;
+		MoveTo(LaneOf(Wanted));
+		Assert.Equal(last, Game.Point_CurrentScore);
+		Assert.Same(top, FoodManager.TopFoodLine);
+		Assert.True(top.gameObject.activeSelf);
 		scene.Run("wait 30");
 
 		ulong score = Game.Point_CurrentScore;
 		Assert.True(bear.Pause);
+		Assert.True(Field<bool>(bear, "Combo"));
 		Assert.Equal(score, Game.Point_BestScore);
 		string log = output.ToString();
 		Assert.Contains("sound: GameOver", log);
@@ -126,6 +135,8 @@ public class GameTests
 		Assert.False(Shown("Retry"));
 		Assert.Equal(0UL, Game.Point_CurrentScore);
 		Assert.False(bear.Pause);
+		Assert.False(Field<bool>(bear, "Combo"));
+		Assert.Equal(200, Field<int>(bear, "FoodChangePer"));
 		Assert.NotNull(FoodManager.TopFoodLine);
 
 		scene.Run("wait 30");
@@ -162,18 +173,6 @@ public class GameTests
 
 		EatNext();
 		Assert.True(Field<Animation>(bear, "AniObj").IsPlaying("Bear_Eat"));
-	}
-
-	[Fact]
-	public void NoEatingWithoutANextLine()
-	{
-		StartRound();
-		FoodLine top = FoodManager.TopFoodLine;
-		top.NextLine = null;
-		MoveTo(LaneOf(Wanted));
-		scene.Run("wait 1");
-		Assert.Same(top, FoodManager.TopFoodLine);
-		Assert.True(top.gameObject.activeSelf);
 	}
 
 	[Fact]
