@@ -46,7 +46,7 @@ public class Bear : MonoBehaviour
         FoodChangePer = 200;
         // Integer Random.Range excludes the upper bound, so this picks one of the first five
         // foods. The first pick skips the change effect.
-        ChangeEatableFood((EFood)UnityEngine.Random.Range(0, 5), true);
+        ChangeEatableFood((EFood)UnityEngine.Random.Range(0, (int)EFood.End), true);
         EyesObj.SetEyesType(EYETYPE.Normal);
         AniObj.Play("Bear_Idle");
         FoodObj.SetFoodVisible(false);
@@ -205,7 +205,7 @@ public class Bear : MonoBehaviour
             // the current food, which shows no effect but still schedules a recheck.
             if (Combo && UnityEngine.Random.Range(0, 1000) < FoodChangePer)
             {
-                ChangeEatableFood((EFood)UnityEngine.Random.Range(0, 5));
+                ChangeEatableFood((EFood)UnityEngine.Random.Range(0, (int)EFood.End));
                 StartCoroutine(NextCheck());
             }
             // Any miss resets the chance and ends the streak.
