@@ -12,10 +12,9 @@ public class UIManager : MonoSingleton<UIManager>
 	{
 		// Height is about 1280 and width scales by aspect. A 1920x1080 screen gives 1280 * 1920 /
 		// 1080 ≈ 2275 after truncation.
-		float x_value = 1280.0f / Screen.height * Screen.height;
-		float y_value = 1280.0f / Screen.height * Screen.width;
+		float fHeight = 1280.0f / Screen.height * Screen.height;
+		float fWidth = 1280.0f / Screen.height * Screen.width;
 
-		// SetDimensions takes width then height, so y_value is the width.
-		Layout.SetDimensions((int)(y_value), (int)(x_value));
+		Layout.SetDimensions((int)fWidth, (int)fHeight);
 	}
 }
