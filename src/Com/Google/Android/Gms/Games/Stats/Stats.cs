@@ -2,7 +2,7 @@ using Com.Google.Android.Gms.Common.Api;
 
 namespace Com.Google.Android.Gms.Games.Stats {
     public interface Stats {
-        PendingResult<Stats_LoadPlayerStatsResultObject> loadPlayerStats(GoogleApiClient arg_GoogleApiClient_1, bool arg_bool_2);
+        PendingResult<Stats_LoadPlayerStatsResultObject> loadPlayerStats(GoogleApiClient apiClient, bool forceReload);
     }
 
     /// <summary>
