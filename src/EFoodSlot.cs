@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Each value equals its slot count. None is 0.
+/// One to Five equal their lane number. None is 0.
 /// </summary>
 public enum EFoodSlot
 {
